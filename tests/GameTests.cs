@@ -96,6 +96,14 @@ public class GameTests {
 		Play("Vertical=1 Vertical2=-1");
 		AssertAt(player, -40, 70);
 		AssertAt(player2, 40, -70);
+
+		// Each player reads its own direction buttons
+		Play("Left");
+		AssertAt(player, -50, 70);
+		AssertAt(player2, 40, -70);
+		Play("Right2");
+		AssertAt(player, -50, 70);
+		AssertAt(player2, 50, -70);
 	}
 
 	[Fact]
@@ -186,6 +194,26 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void GoldDroppedInACornerLandsInTheArena() {
+		GoldScript[] bags = PlaceBags(-60, 10, 60, 10, -60, 20, 60, 20);
+		Play("Vertical=1 Vertical2=1", 7);
+		Play("Horizontal=-1 Horizontal2=-1");
+		Play("Horizontal=-1", 4);
+		// Player2 at (50, 70) throws at Player in the corner (-110, 70)
+		Play("Throw2", 2);
+		Play("Horizontal2=1", 6);
+		// Player at (-100, 70) throws at Player2 in the corner (110, 70)
+		Play("Horizontal=1");
+		Play("Throw", 3);
+		Assert.Empty(player.carriedGold);
+		Assert.Empty(player2.carriedGold);
+		foreach (GoldScript bag in bags) {
+			Assert.InRange(bag.transform.position.x, -110, 110);
+			Assert.InRange(bag.transform.position.z, -70, 70);
+		}
+	}
+
+	[Fact]
 	public void AnUntaggedBagIsNotFilledAndNoAxeIsThrownOutOfTheArena() {
 		// A bag with none of the three tags
 		GameObject bag = (GameObject)Object.Instantiate(GameObject.Find("Main Camera").GetComponent<GameLogic>().GoldTypes[0], new Vector3(), Quaternion.identity);
@@ -217,5 +245,9 @@ public class GameTests {
 		Assert.Empty(player2.carriedGold);
 		AssertDroppedNear(bags[0], -20, 10);
 		Assert.Empty(Axes());
+		// Stunned, and no longer slowed by the dropped bag
+		Assert.Equal(0.15f, player2.MoveDur);
+		Play("Horizontal2=1");
+		AssertAt(player2, -20, 10);
 	}
 }

@@ -311,7 +311,7 @@ public class GameLogic : MonoBehaviour {
 						Destroy(flyingAxe.gameObject);
 						
 						//Deposit Gold
-						this.StartCoroutine("LoseGold2");
+						playerController2.TakeHit();
 						
 					}
 				}
@@ -1064,8 +1064,8 @@ public class GameLogic : MonoBehaviour {
 			}
 			
 			//checks wether this is too close to the player so it can be picked up instantly
-			if(gold.transform.position.x == Player1.position.x) {
-				if(gold.transform.position.z == Player1.position.z) {
+			if(GoldSpawnLocal.x == Player1.position.x) {
+				if(GoldSpawnLocal.z == Player1.position.z) {
 					
 					//Creates a new datapoint
 					GoldSpawnLocal = FindLocalSpawn (Player1);
@@ -1074,10 +1074,10 @@ public class GameLogic : MonoBehaviour {
 			}
 
 			//checks wether this is outside the arena bounds
-			if(gold.transform.position.x > playerController.xBountry ||
-			   gold.transform.position.x < -playerController.xBountry ||
-			   gold.transform.position.z > playerController.zBountry ||
-			   gold.transform.position.z < -playerController.zBountry) {
+			while(GoldSpawnLocal.x > playerController.xBountry ||
+			   GoldSpawnLocal.x < -playerController.xBountry ||
+			   GoldSpawnLocal.z > playerController.zBountry ||
+			   GoldSpawnLocal.z < -playerController.zBountry) {
 					//Creates a new datapoint
 					GoldSpawnLocal = FindLocalSpawn (Player1);
 			}
@@ -1151,8 +1151,8 @@ public class GameLogic : MonoBehaviour {
 			}
 			
 			//checks wether this is too close to the player so it can be picked up instantly
-			if(gold.transform.position.x == Player2.position.x) {
-				if(gold.transform.position.z == Player2.position.z) {
+			if(GoldSpawnLocal.x == Player2.position.x) {
+				if(GoldSpawnLocal.z == Player2.position.z) {
 					
 					//Creates a new datapoint
 					GoldSpawnLocal = FindLocalSpawn (Player2);
@@ -1161,10 +1161,10 @@ public class GameLogic : MonoBehaviour {
 			}
 			
 			//checks wether this is outside the arena bounds
-			if(gold.transform.position.x > playerController2.xBountry ||
-			   gold.transform.position.x < -playerController2.xBountry ||
-			   gold.transform.position.z > playerController2.zBountry ||
-			   gold.transform.position.z < -playerController2.zBountry) {
+			while(GoldSpawnLocal.x > playerController2.xBountry ||
+			   GoldSpawnLocal.x < -playerController2.xBountry ||
+			   GoldSpawnLocal.z > playerController2.zBountry ||
+			   GoldSpawnLocal.z < -playerController2.zBountry) {
 				//Creates a new datapoint
 				GoldSpawnLocal = FindLocalSpawn (Player2);
 			}

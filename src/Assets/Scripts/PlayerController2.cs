@@ -54,16 +54,16 @@ public class PlayerController2 : MonoBehaviour {
 	
 	void CheckInput (){
 		
-		if (Input.GetButton("Up") && !bMoving && !bStunned || Input.GetAxisRaw("Vertical2") == 1 && !bMoving && !bStunned) {
+		if (Input.GetButton("Up2") && !bMoving && !bStunned || Input.GetAxisRaw("Vertical2") == 1 && !bMoving && !bStunned) {
 			direction = Direction.up;
 			gameLogic.CheckMove2();
-		} else 	if (Input.GetButton("Down") && !bMoving && !bStunned || Input.GetAxisRaw("Vertical2") == -1 && !bMoving && !bStunned) {
+		} else 	if (Input.GetButton("Down2") && !bMoving && !bStunned || Input.GetAxisRaw("Vertical2") == -1 && !bMoving && !bStunned) {
 			direction = Direction.down;
 			gameLogic.CheckMove2();
-		} else 	if (Input.GetButton("Right") && !bMoving && !bStunned || Input.GetAxisRaw("Horizontal2") == 1 && !bMoving && !bStunned) {
+		} else 	if (Input.GetButton("Right2") && !bMoving && !bStunned || Input.GetAxisRaw("Horizontal2") == 1 && !bMoving && !bStunned) {
 			direction = Direction.right;
 			gameLogic.CheckMove2();
-		} else 	if (Input.GetButton("Left") && !bMoving && !bStunned || Input.GetAxisRaw("Horizontal2") == -1 && !bMoving && !bStunned) {
+		} else 	if (Input.GetButton("Left2") && !bMoving && !bStunned || Input.GetAxisRaw("Horizontal2") == -1 && !bMoving && !bStunned) {
 			direction = Direction.left;
 			gameLogic.CheckMove2();
 		}
