@@ -787,7 +787,7 @@ public class GameLogic : MonoBehaviour {
 			
 			
 		case PlayerController.Direction.right:
-			if(Player1.position.x == playerController.xBountry){;
+			if(Player1.position.x == playerController.xBountry){
 
 				//This prevents the coroutine from executing from the attached playerController
 				logicCheck = true;
@@ -946,7 +946,7 @@ public class GameLogic : MonoBehaviour {
 			
 			
 		case PlayerController2.Direction.right:
-			if(Player2.position.x == playerController2.xBountry){;
+			if(Player2.position.x == playerController2.xBountry){
 				
 				//This prevents the coroutine from executing from the attached playerController
 				logicCheck = true;
