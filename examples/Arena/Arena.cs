@@ -79,7 +79,7 @@ public static class Arena {
 		PrintPlayer(player2, player2.carriedGold.Count, player2.tGoldPool, player2.bHasAxe);
 		foreach (GoldScript gold in Object.FindObjectsOfType<GoldScript>()) {
 			Vector3 position = gold.transform.position;
-			if (Math.Abs(position.x) <= 110 && Math.Abs(position.z) <= 70) {
+			if (Math.Abs(position.x) <= player.xBountry && Math.Abs(position.z) <= player.zBountry) {
 				Console.WriteLine("gold " + gold.tag + " " + gold.goldAmount + " at " + Cell(position));
 			}
 		}
